@@ -92,7 +92,7 @@ public class CannedMessagePanel : System.Windows.Forms.UserControl
             return;
         }
         // If there is no input bridge, the click does nothing.
-        InputBridge inputBridge = InputBridge.a;
+        InputBridge inputBridge = InputBridge.Instance;
         if (inputBridge != null)
         {
             inputBridge.sendString(value);
@@ -114,10 +114,17 @@ public class CannedMessagePanel : System.Windows.Forms.UserControl
             this.btnEditor.Visible = value;
         }
     }
+    /// <summary>
+    /// The last canned-message page holds the user's own messages, so only it shows the Edit button.
+    /// </summary>
+    public void setIsLastOne(bool isLastOne)
+    {
+        this.EditButtonVisible = isLastOne;
+    }
     private void openEditor()
     {
         // Without settings, no editor is opened.
-        CannedMessageSettings settings = CannedMessageSettings.a;
+        CannedMessageSettings settings = CannedMessageSettings.Instance;
         if (settings != null)
         {
             string text = settings.userFreeCannedMessagePath();

@@ -12,8 +12,8 @@ public class CaptionedButton : System.Windows.Forms.Button {
     protected override void OnPaint(System.Windows.Forms.PaintEventArgs paintEventArgs) {
         // Base painting first, so both captions are drawn over the normal button face.
         base.OnPaint(paintEventArgs);
-        using (var font = new System.Drawing.Font(StringDecoder.a("ᒪᓛᓒᓊᓕ"), 6f))
-        using (var font2 = new System.Drawing.Font(StringDecoder.a("ᒹᒶᓒᓗᓐᒵᓒᒾ"), 11f)) {
+        using (var font = new System.Drawing.Font(StringDecoder.Decode("ᒪᓛᓒᓊᓕ"), 6f))
+        using (var font2 = new System.Drawing.Font(StringDecoder.Decode("ᒹᒶᓒᓗᓐᒵᓒᒾ"), 11f)) {
             var graphics = paintEventArgs.Graphics;
             // 6pt green caption at (3,3); the 11pt black caption at (6,4) is drawn after it and
             // overlaps it from just below and to the right.

@@ -75,98 +75,98 @@ public class KeyboardPopup: OverlayForm
         this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.HandleMouseMove);
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HandleFormClosing);
 
-        this.numberRowKey1.TopText = StringDecoder.a("ᒚ");
-        this.numberRowKey1.BottomText = StringDecoder.a("㥵");
-        this.numberRowKey2.TopText = StringDecoder.a("ᒛ");
-        this.numberRowKey2.BottomText = StringDecoder.a("㦕");
-        this.numberRowKey3.TopText = StringDecoder.a("ᒜ");
-        this.numberRowKey3.BottomText = StringDecoder.a("㥹");
-        this.numberRowKey4.TopText = StringDecoder.a("ᒝ");
-        this.numberRowKey4.BottomText = StringDecoder.a("䒆");
-        this.numberRowKey5.TopText = StringDecoder.a("ᒞ");
-        this.numberRowKey5.BottomText = StringDecoder.a("䒇");
-        this.numberRowKey6.TopText = StringDecoder.a("ᒟ");
-        this.numberRowKey6.BottomText = StringDecoder.a("㒁");
-        this.numberRowKey7.TopText = StringDecoder.a("ᒠ");
-        this.numberRowKey7.BottomText = StringDecoder.a("㒂");
-        this.numberRowKey8.TopText = StringDecoder.a("ᒡ");
-        this.numberRowKey8.BottomText = StringDecoder.a("㒅");
-        this.numberRowKey9.TopText = StringDecoder.a("ᒢ");
-        this.numberRowKey9.BottomText = StringDecoder.a("㒆");
-        this.numberRowKey10.TopText = StringDecoder.a("ᒙ");
-        this.numberRowKey10.BottomText = StringDecoder.a("䑷");
-        this.numberRowKey11.TopText = StringDecoder.a("ᒖ");
-        this.numberRowKey11.BottomText = StringDecoder.a("䑸");
-        this.numberRowKey12.TopText = StringDecoder.a("ᒦ");
-        this.numberRowKey12.BottomText = StringDecoder.a("䑵");
-        this.topRowKey13.TopText = StringDecoder.a("ᓅ");
-        this.topRowKey13.BottomText = StringDecoder.a("䑶");
-        this.topRowKey1.TopText = StringDecoder.a("ᒺ");
-        this.topRowKey1.BottomText = StringDecoder.a("㦅");
-        this.topRowKey2.TopText = StringDecoder.a("ᓀ");
-        this.topRowKey2.BottomText = StringDecoder.a("㦥");
-        this.topRowKey3.TopText = StringDecoder.a("ᒮ");
-        this.topRowKey3.BottomText = StringDecoder.a("㦍");
-        this.topRowKey4.TopText = StringDecoder.a("ᒻ");
-        this.topRowKey4.BottomText = StringDecoder.a("㒤");
-        this.topRowKey5.TopText = StringDecoder.a("ᒽ");
-        this.topRowKey5.BottomText = StringDecoder.a("䑱");
-        this.topRowKey6.TopText = StringDecoder.a("ᓂ");
-        this.topRowKey6.BottomText = StringDecoder.a("䑲");
-        this.topRowKey7.TopText = StringDecoder.a("ᒾ");
-        this.topRowKey7.BottomText = StringDecoder.a("䑳");
-        this.topRowKey8.TopText = StringDecoder.a("ᒲ");
-        this.topRowKey8.BottomText = StringDecoder.a("䑴");
-        this.topRowKey9.TopText = StringDecoder.a("ᒸ");
-        this.topRowKey9.BottomText = StringDecoder.a("䑹");
-        this.topRowKey10.TopText = StringDecoder.a("ᒹ");
-        this.topRowKey10.BottomText = StringDecoder.a("䑺");
-        this.topRowKey11.TopText = StringDecoder.a("ᓄ");
-        this.topRowKey11.BottomText = StringDecoder.a("");
-        this.topRowKey12.TopText = StringDecoder.a("ᓆ");
-        this.topRowKey12.BottomText = StringDecoder.a("");
-        this.homeRowKey1.TopText = StringDecoder.a("ᒪ");
-        this.homeRowKey1.BottomText = StringDecoder.a("㥽");
-        this.homeRowKey2.TopText = StringDecoder.a("ᒼ");
-        this.homeRowKey2.BottomText = StringDecoder.a("㦝");
-        this.homeRowKey3.TopText = StringDecoder.a("ᒭ");
-        this.homeRowKey3.BottomText = StringDecoder.a("㦁");
-        this.homeRowKey4.TopText = StringDecoder.a("ᒯ");
-        this.homeRowKey4.BottomText = StringDecoder.a("㨴");
-        this.homeRowKey5.TopText = StringDecoder.a("ᒰ");
-        this.homeRowKey5.BottomText = StringDecoder.a("㨸");
-        this.homeRowKey6.TopText = StringDecoder.a("ᒱ");
-        this.homeRowKey6.BottomText = StringDecoder.a("㗺");
-        this.homeRowKey7.TopText = StringDecoder.a("ᒳ");
-        this.homeRowKey7.BottomText = StringDecoder.a("㗼");
-        this.homeRowKey8.TopText = StringDecoder.a("ᒴ");
-        this.homeRowKey8.BottomText = StringDecoder.a("፪");
-        this.homeRowKey9.TopText = StringDecoder.a("ᒵ");
-        this.homeRowKey9.BottomText = StringDecoder.a("ᎃ");
-        this.homeRowKey10.TopText = StringDecoder.a("ᒤ");
-        this.homeRowKey10.BottomText = StringDecoder.a("ᎄ");
-        this.homeRowKey11.TopText = StringDecoder.a("ᒐ");
-        this.homeRowKey11.BottomText = StringDecoder.a("䑪");
-        this.bottomRowKey1.TopText = StringDecoder.a("ᓃ");
-        this.bottomRowKey1.BottomText = StringDecoder.a("㥩");
-        this.bottomRowKey2.TopText = StringDecoder.a("ᓁ");
-        this.bottomRowKey2.BottomText = StringDecoder.a("㥫");
-        this.bottomRowKey3.TopText = StringDecoder.a("ᒬ");
-        this.bottomRowKey3.BottomText = StringDecoder.a("㨷");
-        this.bottomRowKey4.TopText = StringDecoder.a("ᒿ");
-        this.bottomRowKey4.BottomText = StringDecoder.a("ᔐ");
-        this.bottomRowKey5.TopText = StringDecoder.a("ᒫ");
-        this.bottomRowKey5.BottomText = StringDecoder.a("㗹");
-        this.bottomRowKey6.TopText = StringDecoder.a("ᒷ");
-        this.bottomRowKey6.BottomText = StringDecoder.a("㗻");
-        this.bottomRowKey7.TopText = StringDecoder.a("ᒶ");
-        this.bottomRowKey7.BottomText = StringDecoder.a("䑫");
-        this.bottomRowKey8.TopText = StringDecoder.a("ᒕ");
-        this.bottomRowKey8.BottomText = StringDecoder.a("፵");
-        this.bottomRowKey9.TopText = StringDecoder.a("ᒗ");
-        this.bottomRowKey9.BottomText = StringDecoder.a("㒐");
-        this.bottomRowKey10.TopText = StringDecoder.a("ᒘ");
-        this.bottomRowKey10.BottomText = StringDecoder.a("ᎈ");
+        this.numberRowKey1.TopText = StringDecoder.Decode("ᒚ");
+        this.numberRowKey1.BottomText = StringDecoder.Decode("㥵");
+        this.numberRowKey2.TopText = StringDecoder.Decode("ᒛ");
+        this.numberRowKey2.BottomText = StringDecoder.Decode("㦕");
+        this.numberRowKey3.TopText = StringDecoder.Decode("ᒜ");
+        this.numberRowKey3.BottomText = StringDecoder.Decode("㥹");
+        this.numberRowKey4.TopText = StringDecoder.Decode("ᒝ");
+        this.numberRowKey4.BottomText = StringDecoder.Decode("䒆");
+        this.numberRowKey5.TopText = StringDecoder.Decode("ᒞ");
+        this.numberRowKey5.BottomText = StringDecoder.Decode("䒇");
+        this.numberRowKey6.TopText = StringDecoder.Decode("ᒟ");
+        this.numberRowKey6.BottomText = StringDecoder.Decode("㒁");
+        this.numberRowKey7.TopText = StringDecoder.Decode("ᒠ");
+        this.numberRowKey7.BottomText = StringDecoder.Decode("㒂");
+        this.numberRowKey8.TopText = StringDecoder.Decode("ᒡ");
+        this.numberRowKey8.BottomText = StringDecoder.Decode("㒅");
+        this.numberRowKey9.TopText = StringDecoder.Decode("ᒢ");
+        this.numberRowKey9.BottomText = StringDecoder.Decode("㒆");
+        this.numberRowKey10.TopText = StringDecoder.Decode("ᒙ");
+        this.numberRowKey10.BottomText = StringDecoder.Decode("䑷");
+        this.numberRowKey11.TopText = StringDecoder.Decode("ᒖ");
+        this.numberRowKey11.BottomText = StringDecoder.Decode("䑸");
+        this.numberRowKey12.TopText = StringDecoder.Decode("ᒦ");
+        this.numberRowKey12.BottomText = StringDecoder.Decode("䑵");
+        this.topRowKey13.TopText = StringDecoder.Decode("ᓅ");
+        this.topRowKey13.BottomText = StringDecoder.Decode("䑶");
+        this.topRowKey1.TopText = StringDecoder.Decode("ᒺ");
+        this.topRowKey1.BottomText = StringDecoder.Decode("㦅");
+        this.topRowKey2.TopText = StringDecoder.Decode("ᓀ");
+        this.topRowKey2.BottomText = StringDecoder.Decode("㦥");
+        this.topRowKey3.TopText = StringDecoder.Decode("ᒮ");
+        this.topRowKey3.BottomText = StringDecoder.Decode("㦍");
+        this.topRowKey4.TopText = StringDecoder.Decode("ᒻ");
+        this.topRowKey4.BottomText = StringDecoder.Decode("㒤");
+        this.topRowKey5.TopText = StringDecoder.Decode("ᒽ");
+        this.topRowKey5.BottomText = StringDecoder.Decode("䑱");
+        this.topRowKey6.TopText = StringDecoder.Decode("ᓂ");
+        this.topRowKey6.BottomText = StringDecoder.Decode("䑲");
+        this.topRowKey7.TopText = StringDecoder.Decode("ᒾ");
+        this.topRowKey7.BottomText = StringDecoder.Decode("䑳");
+        this.topRowKey8.TopText = StringDecoder.Decode("ᒲ");
+        this.topRowKey8.BottomText = StringDecoder.Decode("䑴");
+        this.topRowKey9.TopText = StringDecoder.Decode("ᒸ");
+        this.topRowKey9.BottomText = StringDecoder.Decode("䑹");
+        this.topRowKey10.TopText = StringDecoder.Decode("ᒹ");
+        this.topRowKey10.BottomText = StringDecoder.Decode("䑺");
+        this.topRowKey11.TopText = StringDecoder.Decode("ᓄ");
+        this.topRowKey11.BottomText = StringDecoder.Decode("");
+        this.topRowKey12.TopText = StringDecoder.Decode("ᓆ");
+        this.topRowKey12.BottomText = StringDecoder.Decode("");
+        this.homeRowKey1.TopText = StringDecoder.Decode("ᒪ");
+        this.homeRowKey1.BottomText = StringDecoder.Decode("㥽");
+        this.homeRowKey2.TopText = StringDecoder.Decode("ᒼ");
+        this.homeRowKey2.BottomText = StringDecoder.Decode("㦝");
+        this.homeRowKey3.TopText = StringDecoder.Decode("ᒭ");
+        this.homeRowKey3.BottomText = StringDecoder.Decode("㦁");
+        this.homeRowKey4.TopText = StringDecoder.Decode("ᒯ");
+        this.homeRowKey4.BottomText = StringDecoder.Decode("㨴");
+        this.homeRowKey5.TopText = StringDecoder.Decode("ᒰ");
+        this.homeRowKey5.BottomText = StringDecoder.Decode("㨸");
+        this.homeRowKey6.TopText = StringDecoder.Decode("ᒱ");
+        this.homeRowKey6.BottomText = StringDecoder.Decode("㗺");
+        this.homeRowKey7.TopText = StringDecoder.Decode("ᒳ");
+        this.homeRowKey7.BottomText = StringDecoder.Decode("㗼");
+        this.homeRowKey8.TopText = StringDecoder.Decode("ᒴ");
+        this.homeRowKey8.BottomText = StringDecoder.Decode("፪");
+        this.homeRowKey9.TopText = StringDecoder.Decode("ᒵ");
+        this.homeRowKey9.BottomText = StringDecoder.Decode("ᎃ");
+        this.homeRowKey10.TopText = StringDecoder.Decode("ᒤ");
+        this.homeRowKey10.BottomText = StringDecoder.Decode("ᎄ");
+        this.homeRowKey11.TopText = StringDecoder.Decode("ᒐ");
+        this.homeRowKey11.BottomText = StringDecoder.Decode("䑪");
+        this.bottomRowKey1.TopText = StringDecoder.Decode("ᓃ");
+        this.bottomRowKey1.BottomText = StringDecoder.Decode("㥩");
+        this.bottomRowKey2.TopText = StringDecoder.Decode("ᓁ");
+        this.bottomRowKey2.BottomText = StringDecoder.Decode("㥫");
+        this.bottomRowKey3.TopText = StringDecoder.Decode("ᒬ");
+        this.bottomRowKey3.BottomText = StringDecoder.Decode("㨷");
+        this.bottomRowKey4.TopText = StringDecoder.Decode("ᒿ");
+        this.bottomRowKey4.BottomText = StringDecoder.Decode("ᔐ");
+        this.bottomRowKey5.TopText = StringDecoder.Decode("ᒫ");
+        this.bottomRowKey5.BottomText = StringDecoder.Decode("㗹");
+        this.bottomRowKey6.TopText = StringDecoder.Decode("ᒷ");
+        this.bottomRowKey6.BottomText = StringDecoder.Decode("㗻");
+        this.bottomRowKey7.TopText = StringDecoder.Decode("ᒶ");
+        this.bottomRowKey7.BottomText = StringDecoder.Decode("䑫");
+        this.bottomRowKey8.TopText = StringDecoder.Decode("ᒕ");
+        this.bottomRowKey8.BottomText = StringDecoder.Decode("፵");
+        this.bottomRowKey9.TopText = StringDecoder.Decode("ᒗ");
+        this.bottomRowKey9.BottomText = StringDecoder.Decode("㒐");
+        this.bottomRowKey10.TopText = StringDecoder.Decode("ᒘ");
+        this.bottomRowKey10.BottomText = StringDecoder.Decode("ᎈ");
 
         this.PlaceAtDefaultLocation();
     }
@@ -209,7 +209,7 @@ public class KeyboardPopup: OverlayForm
     {
         base.HideOverlay();
 
-        InputBridge bridge = InputBridge.a;
+        InputBridge bridge = InputBridge.Instance;
 
         if (bridge != null)
         {
@@ -222,7 +222,7 @@ public class KeyboardPopup: OverlayForm
         var button = (CaptionedButton)sender;
 
         string text = button.BottomText;
-        InputBridge bridge = InputBridge.a;
+        InputBridge bridge = InputBridge.Instance;
 
         if (bridge != null)
         {
@@ -234,9 +234,9 @@ public class KeyboardPopup: OverlayForm
 
     public void MoveTo(int x, int y)
     {
-        InputBridge bridge = InputBridge.a;
+        InputBridge bridge = InputBridge.Instance;
 
-        if (bridge != null && bridge.hasLoaderConfigKey(StringDecoder.a("ᒴᓎᓢᓋᓘᓊᓛᓍᒯᓘᓛᓖᒼᓑᓘᓞᓕᓍᒯᓘᓕᓕᓘᓠᒬᓞᓛᓜᓘᓛ")) && bridge.isLoaderConfigKeyTrue(StringDecoder.a("ᒴᓎᓢᓋᓘᓊᓛᓍᒯᓘᓛᓖᒼᓑᓘᓞᓕᓍᒯᓘᓕᓕᓘᓠᒬᓞᓛᓜᓘᓛ")))
+        if (bridge != null && bridge.hasLoaderConfigKey(StringDecoder.Decode("ᒴᓎᓢᓋᓘᓊᓛᓍᒯᓘᓛᓖᒼᓑᓘᓞᓕᓍᒯᓘᓕᓕᓘᓠᒬᓞᓛᓜᓘᓛ")) && bridge.isLoaderConfigKeyTrue(StringDecoder.Decode("ᒴᓎᓢᓋᓘᓊᓛᓍᒯᓘᓛᓖᒼᓑᓘᓞᓕᓍᒯᓘᓕᓕᓘᓠᒬᓞᓛᓜᓘᓛ")))
         {
             this.anchorPoint = new Point(x, y);
             this.HideOverlay();
@@ -311,8 +311,8 @@ public class KeyboardPopup: OverlayForm
     {
         if (e.Button.Equals(MouseButtons.Left))
         {
-            NativeMethods.a();
-            NativeMethods.a(this.Handle, 161, 2, 0);
+            NativeMethods.ReleaseCapture();
+            NativeMethods.SendMessage(this.Handle, 161, 2, 0);
         }
     }
 
@@ -327,7 +327,7 @@ public class KeyboardPopup: OverlayForm
                 if (this.Visible)
                 {
                     var rect = (NativeRect)m.GetLParam(typeof(NativeRect));
-                    NativeMethods.a(m.HWnd, (IntPtr)0, rect.a, rect.b, rect.c - rect.a, rect.d - rect.b, 0);
+                    NativeMethods.SetWindowPos(m.HWnd, (IntPtr)0, rect.Left, rect.Top, rect.Right - rect.Left, rect.Bottom - rect.Top, 0);
                 }
                 break;
         }
@@ -408,7 +408,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey13 = new CaptionedButton() {
             Location = new System.Drawing.Point(376, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒫᓊᓌᓔᒼᓕᓊᓜᓑ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒫᓊᓌᓔᒼᓕᓊᓜᓑ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 0,
             TabStop = false,
@@ -418,7 +418,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey10 = new CaptionedButton() {
             Location = new System.Drawing.Point(320, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒼᓕᓊᓜᓑ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒼᓕᓊᓜᓑ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 1,
             TabStop = false,
@@ -428,7 +428,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey9 = new CaptionedButton() {
             Location = new System.Drawing.Point(292, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒹᓎᓛᓒᓘᓍ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒹᓎᓛᓒᓘᓍ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 2,
             TabStop = false,
@@ -438,7 +438,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey8 = new CaptionedButton() {
             Location = new System.Drawing.Point(264, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒬᓘᓖᓖᓊ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒬᓘᓖᓖᓊ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 3,
             TabStop = false,
@@ -448,7 +448,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey7 = new CaptionedButton() {
             Location = new System.Drawing.Point(236, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒶ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒶ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 4,
             TabStop = false,
@@ -458,7 +458,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey6 = new CaptionedButton() {
             Location = new System.Drawing.Point(208, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒷ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒷ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 5,
             TabStop = false,
@@ -468,7 +468,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey5 = new CaptionedButton() {
             Location = new System.Drawing.Point(180, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒫ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒫ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 6,
             TabStop = false,
@@ -478,7 +478,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey4 = new CaptionedButton() {
             Location = new System.Drawing.Point(152, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒿ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒿ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 7,
             TabStop = false,
@@ -488,7 +488,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey3 = new CaptionedButton() {
             Location = new System.Drawing.Point(124, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒬ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒬ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 8,
             TabStop = false,
@@ -498,7 +498,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey2 = new CaptionedButton() {
             Location = new System.Drawing.Point(96, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᓁ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᓁ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 9,
             TabStop = false,
@@ -508,7 +508,7 @@ public class KeyboardPopup: OverlayForm
 
         bottomRowKey1 = new CaptionedButton() {
             Location = new System.Drawing.Point(68, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᓃ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᓃ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 10,
             TabStop = false,
@@ -518,7 +518,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey11 = new CaptionedButton() {
             Location = new System.Drawing.Point(337, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒺᓞᓘᓝᓎ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒺᓞᓘᓝᓎ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 11,
             TabStop = false,
@@ -528,7 +528,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey10 = new CaptionedButton() {
             Location = new System.Drawing.Point(309, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒼᓎᓖᓒᒬᓘᓕᓘᓗ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒼᓎᓖᓒᒬᓘᓕᓘᓗ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 12,
             TabStop = false,
@@ -538,7 +538,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey9 = new CaptionedButton() {
             Location = new System.Drawing.Point(281, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒵ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒵ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 13,
             TabStop = false,
@@ -548,7 +548,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey8 = new CaptionedButton() {
             Location = new System.Drawing.Point(253, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒴ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒴ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 14,
             TabStop = false,
@@ -558,7 +558,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey7 = new CaptionedButton() {
             Location = new System.Drawing.Point(225, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒳ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒳ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 15,
             TabStop = false,
@@ -568,7 +568,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey6 = new CaptionedButton() {
             Location = new System.Drawing.Point(197, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒱ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒱ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 16,
             TabStop = false,
@@ -578,7 +578,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey5 = new CaptionedButton() {
             Location = new System.Drawing.Point(169, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒰ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒰ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 17,
             TabStop = false,
@@ -588,7 +588,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey4 = new CaptionedButton() {
             Location = new System.Drawing.Point(141, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒯ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒯ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 18,
             TabStop = false,
@@ -598,7 +598,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey3 = new CaptionedButton() {
             Location = new System.Drawing.Point(113, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒭ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒭ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 19,
             TabStop = false,
@@ -608,7 +608,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey2 = new CaptionedButton() {
             Location = new System.Drawing.Point(85, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒼ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒼ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 20,
             TabStop = false,
@@ -618,7 +618,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey12 = new CaptionedButton() {
             Location = new System.Drawing.Point(348, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒫᓛᓊᓌᓔᓎᓝᒻ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒫᓛᓊᓌᓔᓎᓝᒻ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 21,
             TabStop = false,
@@ -628,7 +628,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey11 = new CaptionedButton() {
             Location = new System.Drawing.Point(320, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒫᓛᓊᓌᓔᓎᓝᒵ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒫᓛᓊᓌᓔᓎᓝᒵ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 22,
             TabStop = false,
@@ -638,7 +638,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey10 = new CaptionedButton() {
             Location = new System.Drawing.Point(292, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒹ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒹ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 23,
             TabStop = false,
@@ -648,7 +648,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey9 = new CaptionedButton() {
             Location = new System.Drawing.Point(264, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒸ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒸ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 24,
             TabStop = false,
@@ -658,7 +658,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey8 = new CaptionedButton() {
             Location = new System.Drawing.Point(236, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒲ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒲ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 25,
             TabStop = false,
@@ -668,7 +668,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey7 = new CaptionedButton() {
             Location = new System.Drawing.Point(208, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒾ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒾ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 26,
             TabStop = false,
@@ -678,7 +678,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey6 = new CaptionedButton() {
             Location = new System.Drawing.Point(180, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᓂ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᓂ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 27,
             TabStop = false,
@@ -688,7 +688,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey5 = new CaptionedButton() {
             Location = new System.Drawing.Point(152, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒽ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒽ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 28,
             TabStop = false,
@@ -698,7 +698,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey4 = new CaptionedButton() {
             Location = new System.Drawing.Point(124, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒻ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒻ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 29,
             TabStop = false,
@@ -708,7 +708,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey3 = new CaptionedButton() {
             Location = new System.Drawing.Point(96, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒮ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒮ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 30,
             TabStop = false,
@@ -718,7 +718,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey2 = new CaptionedButton() {
             Location = new System.Drawing.Point(68, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᓀ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᓀ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 31,
             TabStop = false,
@@ -728,7 +728,7 @@ public class KeyboardPopup: OverlayForm
 
         topRowKey1 = new CaptionedButton() {
             Location = new System.Drawing.Point(40, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒺ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒺ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 32,
             TabStop = false,
@@ -738,7 +738,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey12 = new CaptionedButton() {
             Location = new System.Drawing.Point(335, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒹᓕᓞᓜ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒹᓕᓞᓜ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 33,
             TabStop = false,
@@ -748,7 +748,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey11 = new CaptionedButton() {
             Location = new System.Drawing.Point(307, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒶᓒᓗᓞᓜ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒶᓒᓗᓞᓜ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 34,
             TabStop = false,
@@ -758,7 +758,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey10 = new CaptionedButton() {
             Location = new System.Drawing.Point(279, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒙ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒙ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 35,
             TabStop = false,
@@ -768,7 +768,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey9 = new CaptionedButton() {
             Location = new System.Drawing.Point(251, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒢ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒢ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 36,
             TabStop = false,
@@ -778,7 +778,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey8 = new CaptionedButton() {
             Location = new System.Drawing.Point(223, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒡ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒡ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 37,
             TabStop = false,
@@ -788,7 +788,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey7 = new CaptionedButton() {
             Location = new System.Drawing.Point(195, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒠ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒠ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 38,
             TabStop = false,
@@ -798,7 +798,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey6 = new CaptionedButton() {
             Location = new System.Drawing.Point(167, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒟ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒟ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 39,
             TabStop = false,
@@ -808,7 +808,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey5 = new CaptionedButton() {
             Location = new System.Drawing.Point(139, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒞ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒞ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 40,
             TabStop = false,
@@ -818,7 +818,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey4 = new CaptionedButton() {
             Location = new System.Drawing.Point(111, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒝ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒝ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 41,
             TabStop = false,
@@ -828,7 +828,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey3 = new CaptionedButton() {
             Location = new System.Drawing.Point(83, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒜ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒜ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 42,
             TabStop = false,
@@ -838,7 +838,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey2 = new CaptionedButton() {
             Location = new System.Drawing.Point(55, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒛ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒛ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 43,
             TabStop = false,
@@ -848,7 +848,7 @@ public class KeyboardPopup: OverlayForm
 
         numberRowKey1 = new CaptionedButton() {
             Location = new System.Drawing.Point(27, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒚ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒚ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 44,
             TabStop = false,
@@ -858,7 +858,7 @@ public class KeyboardPopup: OverlayForm
 
         homeRowKey1 = new CaptionedButton() {
             Location = new System.Drawing.Point(57, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒪ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒪ"),
             Size = new System.Drawing.Size(28, 23),
             TabIndex = 45,
             TabStop = false,
@@ -869,73 +869,73 @@ public class KeyboardPopup: OverlayForm
         rightShiftButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(349, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒻᓒᓐᓑᓝᒼᓑᓒᓏᓝ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒻᓒᓐᓑᓝᒼᓑᓒᓏᓝ"),
             Size = new System.Drawing.Size(65, 23),
             TabIndex = 46,
             TabStop = false,
-            Text = StringDecoder.a("ᒼᓑᓒᓏᓝ"),
+            Text = StringDecoder.Decode("ᒼᓑᓒᓏᓝ"),
             UseVisualStyleBackColor = false
         };
 
         leftShiftButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(2, 76),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒵᓎᓏᓝᒼᓑᓒᓏᓝ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒵᓎᓏᓝᒼᓑᓒᓏᓝ"),
             Size = new System.Drawing.Size(64, 23),
             TabIndex = 47,
             TabStop = false,
-            Text = StringDecoder.a("ᒼᓑᓒᓏᓝ"),
+            Text = StringDecoder.Decode("ᒼᓑᓒᓏᓝ"),
             UseVisualStyleBackColor = false
         };
 
         capsLockButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(2, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒬᓊᓙᓜᒵᓘᓌᓔ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒬᓊᓙᓜᒵᓘᓌᓔ"),
             Size = new System.Drawing.Size(53, 23),
             TabIndex = 48,
             TabStop = false,
-            Text = StringDecoder.a("ᒬᓊᓙᓜ"),
+            Text = StringDecoder.Decode("ᒬᓊᓙᓜ"),
             UseVisualStyleBackColor = false
         };
 
         tabButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(2, 28),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒽᓊᓋ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒽᓊᓋ"),
             Size = new System.Drawing.Size(37, 23),
             TabIndex = 49,
             TabStop = false,
-            Text = StringDecoder.a("ᒽᓊᓋ"),
+            Text = StringDecoder.Decode("ᒽᓊᓋ"),
             UseVisualStyleBackColor = false
         };
 
         enterButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(366, 52),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒮᓗᓝᓎᓛ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒮᓗᓝᓎᓛ"),
             Size = new System.Drawing.Size(48, 23),
             TabIndex = 50,
             TabStop = false,
-            Text = StringDecoder.a("ᒮᓗᓝᓎᓛ"),
+            Text = StringDecoder.Decode("ᒮᓗᓝᓎᓛ"),
             UseVisualStyleBackColor = false
         };
 
         backspaceButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(364, 4),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒫᓊᓌᓔᒼᓙᓊᓌᓎ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒫᓊᓌᓔᒼᓙᓊᓌᓎ"),
             Size = new System.Drawing.Size(50, 23),
             TabIndex = 51,
             TabStop = false,
-            Text = StringDecoder.a("㗹"),
+            Text = StringDecoder.Decode("㗹"),
             UseVisualStyleBackColor = false
         };
 
         spaceButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(111, 100),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒼᓙᓊᓌᓎ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒼᓙᓊᓌᓎ"),
             Size = new System.Drawing.Size(198, 23),
             TabIndex = 52,
             TabStop = false,
@@ -945,44 +945,44 @@ public class KeyboardPopup: OverlayForm
         leftControlButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(2, 100),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒵᓎᓏᓝᒬᓘᓗᓝᓛᓘᓕ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒵᓎᓏᓝᒬᓘᓗᓝᓛᓘᓕ"),
             Size = new System.Drawing.Size(35, 23),
             TabIndex = 53,
             TabStop = false,
-            Text = StringDecoder.a("ᒬᓝᓛᓕ"),
+            Text = StringDecoder.Decode("ᒬᓝᓛᓕ"),
             UseVisualStyleBackColor = false
         };
 
         rightControlButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(379, 100),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒻᓒᓐᓑᓝᒬᓘᓗᓝᓛᓘᓕ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒻᓒᓐᓑᓝᒬᓘᓗᓝᓛᓘᓕ"),
             Size = new System.Drawing.Size(35, 23),
             TabIndex = 54,
             TabStop = false,
-            Text = StringDecoder.a("ᒬᓝᓛᓕ"),
+            Text = StringDecoder.Decode("ᒬᓝᓛᓕ"),
             UseVisualStyleBackColor = false
         };
 
         leftAltButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(75, 100),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒵᓎᓏᓝᒪᓕᓝ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒵᓎᓏᓝᒪᓕᓝ"),
             Size = new System.Drawing.Size(35, 23),
             TabIndex = 55,
             TabStop = false,
-            Text = StringDecoder.a("ᒪᓕᓝ"),
+            Text = StringDecoder.Decode("ᒪᓕᓝ"),
             UseVisualStyleBackColor = false
         };
 
         rightAltButton = new System.Windows.Forms.Button() {
             Enabled = false,
             Location = new System.Drawing.Point(310, 100),
-            Name = StringDecoder.a("ᓋᓞᓝᓝᓘᓗᒚᒙ"),
+            Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒚᒙ"),
             Size = new System.Drawing.Size(35, 23),
             TabIndex = 56,
             TabStop = false,
-            Text = StringDecoder.a("ᒪᓕᓝ"),
+            Text = StringDecoder.Decode("ᒪᓕᓝ"),
             UseVisualStyleBackColor = false
         };
 
@@ -1049,9 +1049,9 @@ public class KeyboardPopup: OverlayForm
         this.Controls.Add(this.numberRowKey2);
         this.Controls.Add(this.numberRowKey1);
         this.Controls.Add(this.homeRowKey1);
-        this.Name = StringDecoder.a("ᒫᒲᒴᓎᓢᓋᓘᓊᓛᓍᒯᓘᓛᓖ");
+        this.Name = StringDecoder.Decode("ᒫᒲᒴᓎᓢᓋᓘᓊᓛᓍᒯᓘᓛᓖ");
         this.ShowIcon = false;
-        this.Text = StringDecoder.a("ᒼᓌᓛᓎᓎᓗᒉᒴᓎᓢᓋᓘᓊᓛᓍ");
+        this.Text = StringDecoder.Decode("ᒼᓌᓛᓎᓎᓗᒉᒴᓎᓢᓋᓘᓊᓛᓍ");
         this.MouseEnter += new System.EventHandler(this.HandleMouseEnter);
         this.MouseLeave += new System.EventHandler(this.HandleMouseLeave);
         this.Move += new System.EventHandler(this.HandleMove);

@@ -36,8 +36,8 @@ public class NonActivatingContextMenu : System.Windows.Forms.ContextMenuStrip {
         {
             base.CreateControl();
         }
-        NativeMethods.a(base.Handle, System.IntPtr.Zero);
-        NativeMethods.a(base.Handle, 4);
+        NativeMethods.SetParent(base.Handle, System.IntPtr.Zero);
+        NativeMethods.ShowWindow(base.Handle, 4);
         base.Visible = true;
     }
     protected override void Dispose(bool disposing)

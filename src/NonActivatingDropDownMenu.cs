@@ -38,8 +38,8 @@ public class NonActivatingDropDownMenu : System.Windows.Forms.ToolStripDropDownM
         {
             this.CreateControl();
         }
-        NativeMethods.a(this.Handle, System.IntPtr.Zero);
-        NativeMethods.a(this.Handle, 4);
+        NativeMethods.SetParent(this.Handle, System.IntPtr.Zero);
+        NativeMethods.ShowWindow(this.Handle, 4);
         this.Visible = true;
     }
     protected override void Dispose(bool disposing)

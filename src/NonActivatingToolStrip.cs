@@ -27,8 +27,8 @@ public class NonActivatingToolStrip : System.Windows.Forms.ToolStrip {
         if (this.Handle == System.IntPtr.Zero) {
             this.CreateControl();
         }
-        NativeMethods.a(this.Handle, System.IntPtr.Zero);
-        NativeMethods.a(this.Handle, 4);
+        NativeMethods.SetParent(this.Handle, System.IntPtr.Zero);
+        NativeMethods.ShowWindow(this.Handle, 4);
         this.Visible = true;
     }
 

@@ -106,7 +106,7 @@ public class OverlayForm : Form
 		// reading Handle creates.
 		if (!alreadyPaintedWS)
 		{
-			NativeMethods.RefreshTransparentWindow(this.Handle);
+			NativeMethods.DetachWindow(this.Handle);
 			alreadyPaintedWS = true;
 		}
 
@@ -123,7 +123,7 @@ public class OverlayForm : Form
 			return;
 		}
 
-		NativeMethods.RefreshTransparentWindow(this.Handle, 0);
+		NativeMethods.ShowWindow(this.Handle, 0);
 	}
 
 	public void RepaintOverlay()

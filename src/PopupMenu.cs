@@ -59,7 +59,7 @@ public class PopupMenu : OverlayForm
 		InitializeComponent();
 
 
-		FontFamily myCandidateFontFamily = FontLocator.GetCandidateFontFamily (  ) ;
+		FontFamily myCandidateFontFamily = FontLocator.ResolveFont (  ) ;
 		if ( (myCandidateFontFamily.Name.Equals( "" ) || myCandidateFontFamily.Name.Equals( StringDecoder.Decode("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒳᓑᓎᓗᓐᒱᓎᓒ") ))){
 			this.Font = new System.Drawing.Font ( myCandidateFontFamily ,fontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(136)));
 		} else {
@@ -169,7 +169,7 @@ public class PopupMenu : OverlayForm
 				horizontalToVertical = false ;
 			}
 		}	
-		NativeMethods.SetWindowPos( this.Handle ) ;
+		NativeMethods.DetachWindow( this.Handle ) ;
 		this.Visible = true ;
 	}
 	
@@ -424,7 +424,7 @@ public class PopupMenu : OverlayForm
 			string key = StringDecoder.Decode("");
 			if( i < keys.Length && keys[i].Length > 0 ) key = keys[i] ;
 
-			GraphicsPath keyLabelGP = ArrowPaths.RoundedRectangle( 
+			GraphicsPath keyLabelGP = ArrowPaths.CreateRoundedRectPath( 
 				10f,
 				i * itemHeight + 25,
 				12f,
@@ -479,12 +479,12 @@ public class PopupMenu : OverlayForm
 
 		if( itemCount > 1 && showHints ){
 			SolidBrush prevpagecolor =  new SolidBrush ( hintTextColor ) ;
-			GraphicsPath prevpage = ArrowPaths.UpArrow(12,6,8);
+			GraphicsPath prevpage = ArrowPaths.CreateUpTrianglePath(12,6,8);
 			g.FillPath( prevpagecolor , prevpage ) ;
 			prevpage.Dispose();
 
 			// fill the next page
-			GraphicsPath nextpage = ArrowPaths.DownArrow(12, (selectionThreshold) * itemHeight + 24, 8 ) ;
+			GraphicsPath nextpage = ArrowPaths.CreateDownTrianglePath(12, (selectionThreshold) * itemHeight + 24, 8 ) ;
 			g.FillPath( prevpagecolor, nextpage ) ;
 			nextpage.Dispose();
 
