@@ -83,7 +83,7 @@ public class SymbolPadForm : OverlayForm
         InputBridge bridge = InputBridge.Instance;
         if (bridge != null)
         {
-            if (!bridge.hasLoaderConfigKey(StringDecoder.Decode("ᒼᓑᓘᓞᓕᓍᒾᓜᓎᒶᓒᓗᓒᒶᓘᓍᓎ")))
+            if (!bridge.hasLoaderConfigKey(StringDecoder.Decode("ᒵᓊᓜᓝᒼᓢᓖᓋᓘᓕᒽᓊᓋᓕᓎᒹᓊᓐᓎ")))
                 return 0;
 
             string currentTag = bridge.stringValueForLoaderConfigKey(StringDecoder.Decode("ᒵᓊᓜᓝᒼᓢᓖᓋᓘᓕᒽᓊᓋᓕᓎᒹᓊᓐᓎ"));
@@ -304,6 +304,7 @@ public class SymbolPadForm : OverlayForm
         // symbolPanel
         // 
         resources.ApplyResources(this.symbolPanel, StringDecoder.Decode("ᓞᓈᓙᓊᓗᓎᓕᒫᓞᓝᓝᓘᓗᓜ"));
+        this.symbolPanel.Dock = System.Windows.Forms.DockStyle.Fill;
         this.symbolPanel.Name = StringDecoder.Decode("ᓞᓈᓙᓊᓗᓎᓕᒫᓞᓝᓝᓘᓗᓜ");
         // 
         // iconToolStrip
@@ -333,6 +334,7 @@ public class SymbolPadForm : OverlayForm
         // SymbolPadForm
         // 
         resources.ApplyResources(this, StringDecoder.Decode("ᒍᓝᓑᓒᓜ"));
+        this.ClientSize = new System.Drawing.Size(250, 300);
         this.Controls.Add(this.iconToolStrip);
         this.Controls.Add(this.symbolPanel);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
