@@ -403,7 +403,7 @@ public class PopupMenu : OverlayForm
 		frameColorBrush.Dispose();
 
 		using (Region r = new Region (bounds)) {
-			this.Region = r ;
+			this.Region = r.Clone () ;
 		}
 		
 		// Header
