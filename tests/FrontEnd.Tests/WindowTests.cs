@@ -142,6 +142,11 @@ public class WindowTests
         SymbolPadForm again = ShownPad(engine);
         Assert.Equal(new[] { false, true, false, false }, Pages(again).Select(page => page.Visible));
         again.Dispose();
+
+        engine.Settings[PageKey] = "no such page";
+        SymbolPadForm fallback = ShownPad(engine);
+        Assert.True(Pages(fallback)[0].Visible);
+        fallback.Dispose();
     }
 
     [Fact]
@@ -187,6 +192,46 @@ public class WindowTests
         overlay.MoveTo(area.Right + 500, area.Bottom + 500);
         Assert.Equal(new Point(area.Right - 10, area.Bottom - 10), overlay.Location);
         overlay.Dispose();
+    }
+
+    [Fact]
+    public void KeyboardAndCandidateWindowStayOnScreenNearItsEdges()
+    {
+        EngineStandIn engine = Engine();
+        engine.Settings[FollowCursorKey] = "true";
+        Rectangle area = Screen.PrimaryScreen.WorkingArea;
+        var keyboard = new KeyboardPopup();
+        keyboard.MoveTo(area.Right - 5, area.Bottom - 5);
+        Assert.True(area.Contains(keyboard.Bounds), keyboard.Bounds.ToString());
+        keyboard.Dispose();
+
+        var menu = new PopupMenu();
+        menu.SetItems(new[] { "alpha", "beta" });
+        menu.MoveTo(area.Right - 5, area.Bottom - 5);
+        menu.ShowOverlay();
+        menu.Redraw();
+        Assert.True(area.Contains(menu.Bounds), menu.Bounds.ToString());
+        menu.SetItems(new string[0]);
+        Assert.False(menu.Visible);
+        menu.Dispose();
+    }
+
+    [Fact]
+    public void WithoutAnEngineTheWindowsSendNothingAndKeepWorking()
+    {
+        InputBridge.Instance = null;
+        var keyboard = new KeyboardPopup();
+        keyboard.SetWindowState();
+        keyboard.Controls.OfType<CaptionedButton>().First().PerformClick();
+        Assert.False(keyboard.Visible);
+        keyboard.Dispose();
+
+        var statusBar = new EngineStandIn(new List<Page>(), new List<MessagePage>());
+        SymbolPadForm pad = ShownPad(statusBar);
+        Assert.Empty(Pages(pad));
+        pad.Close();
+        Assert.Equal(new[] { "updateMenuActiveStatus" }, statusBar.Calls);
+        pad.Dispose();
     }
 
     [Fact]
