@@ -133,7 +133,18 @@ public class CannedMessagePanel : System.Windows.Forms.UserControl
             // The path is quoted so that a path containing spaces reaches the editor as one
             // argument.
             process.StartInfo.Arguments = "\"" + text + "\"";
-            process.Start();
+            try
+            {
+                process.Start();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // The editor isn't installed or on the path: nothing is opened.
+            }
+            finally
+            {
+                process.Dispose();
+            }
         }
     }
     private void EditorButtonClicked(object sender, System.EventArgs e)
@@ -141,8 +152,8 @@ public class CannedMessagePanel : System.Windows.Forms.UserControl
         try
         {
             // The editor is launched on a separate thread, so the UI does not wait on
-            // Process.Start. This catch only covers creating and starting that thread, not errors
-            // raised inside openEditor.
+            // Process.Start. This catch covers creating and starting that thread; openEditor
+            // catches a failed start of the editor itself.
             System.Threading.ThreadStart start = new System.Threading.ThreadStart(this.openEditor);
             System.Threading.Thread thread = new System.Threading.Thread(start);
             thread.Start();

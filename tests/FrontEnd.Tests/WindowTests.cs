@@ -165,7 +165,18 @@ public class WindowTests
         Assert.Equal(new[] { "sendString Hello there" }, engine.Calls);
 
         Categories(pad)[3].PerformClick();
-        Assert.True(Pages(pad)[3].Controls.OfType<Button>().Single(button => button.Name == "btnEditor").Visible);
+        Button edit = Pages(pad)[3].Controls.OfType<Button>().Single(button => button.Name == "btnEditor");
+        Assert.True(edit.Visible);
+        // No editor is on the test's PATH: the click opens nothing and leaves no exception unhandled,
+        // which would end the program.
+        CannedMessageSettings.Instance = new CannedMessageSettings("canned-messages.txt");
+        object unhandled = null;
+        System.UnhandledExceptionEventHandler record = (sender, e) => unhandled = e.ExceptionObject;
+        System.AppDomain.CurrentDomain.UnhandledException += record;
+        edit.PerformClick();
+        System.Threading.Thread.Sleep(500);
+        System.AppDomain.CurrentDomain.UnhandledException -= record;
+        Assert.Null(unhandled);
         pad.Dispose();
     }
 
