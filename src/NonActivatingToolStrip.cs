@@ -40,11 +40,9 @@ public class NonActivatingToolStrip : System.Windows.Forms.ToolStrip {
     }
 
     /// <summary>
-    /// Shows the strip during construction, so a new instance is visible at once without a separate
-    /// show call.
+    /// Sets up the strip's components; it shows only when ShowWithoutActivation is called.
     /// </summary>
     private void InitializeComponent() {
         this.components = new System.ComponentModel.Container();
-        this.ShowWithoutActivation();
     }
 }

@@ -252,6 +252,7 @@ public class WindowTests
         var contextMenu = new NonActivatingContextMenu();
         var dropDown = new NonActivatingDropDownMenu();
         var toolStrip = new NonActivatingToolStrip();
+        Assert.False(toolStrip.IsHandleCreated);
         button.ShowWithoutActivation();
         contextMenu.ShowWithoutActivation();
         dropDown.ShowWithoutActivation();
