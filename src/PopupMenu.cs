@@ -402,8 +402,10 @@ public class PopupMenu : OverlayForm
 		borderPen.Dispose ();
 		frameColorBrush.Dispose();
 
-		using (Region r = new Region (bounds)) {
-			this.Region = r.Clone () ;
+		if( this.Region == null || this.Region.GetBounds( g ) != bounds ){
+			using (Region r = new Region (bounds)) {
+				this.Region = r.Clone () ;
+			}
 		}
 		
 		// Header

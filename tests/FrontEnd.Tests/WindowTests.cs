@@ -55,6 +55,7 @@ public class WindowTests
         menu.MoveTo(100, 100);
         menu.ShowOverlay();
         menu.Redraw();
+        Region region = menu.Region;
 
         int row = (menu.Height - 20) / (menu.VisibleCount + 1);
         menu.LeftClick(20 + 2 * row + row / 2);
@@ -63,6 +64,7 @@ public class WindowTests
         Assert.Equal(new[] { "sendChar e", "gotoPrevPage", "gotoNextPage" }, engine.Calls);
 
         menu.Redraw();
+        Assert.Same(region, menu.Region);
         using (Bitmap shot = Screenshot(menu))
         {
             Assert.Equal(Color.White.ToArgb(), shot.GetPixel(menu.Width - 5, 20 + row / 2).ToArgb());
