@@ -5,7 +5,7 @@ using System.ComponentModel;
 
 public class NoFocusButton: Button
 {
-	private System.ComponentModel.IContainer hackyContainer;
+	private System.ComponentModel.IContainer components;
 
 	public NoFocusButton(): base(){
 		InitializeComponent();
@@ -47,12 +47,12 @@ public class NoFocusButton: Button
 	/// </summary>
 	private void InitializeComponent()
 	{
-		hackyContainer = new Container();
+		components = new Container();
 	}
 	#endregion
 
 	protected override void Dispose( bool disposing ){
-		if( disposing ) if (hackyContainer != null) hackyContainer.Dispose();
+		if( disposing ) if (components != null) components.Dispose();
 		base.Dispose( disposing );	
 	}
 

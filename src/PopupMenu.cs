@@ -46,7 +46,7 @@ public class PopupMenu : OverlayForm
 	private Font headerFont ;
 	private Font keyFont ;
 
-	private System.ComponentModel.IContainer hackyContainer ;
+	private System.ComponentModel.IContainer components ;
 	
 	// ==============================
 	// Constructor
@@ -501,9 +501,9 @@ public class PopupMenu : OverlayForm
 	{
 		if( disposing )
 		{
-			if (hackyContainer != null)
+			if (components != null)
 			{
-				hackyContainer.Dispose();
+				components.Dispose();
 			}
 		}
 		base.Dispose( disposing );

@@ -9,7 +9,7 @@ public class Tooltip : OverlayForm
 	/// <summary>
 	/// Required designer variable.
 	/// </summary>
-	private System.ComponentModel.IContainer hackyContainer ;
+	private System.ComponentModel.IContainer components ;
 	private float hideyOffset = 50f ;
 
 	public Tooltip()
@@ -122,9 +122,9 @@ public class Tooltip : OverlayForm
 	{
 		if( disposing )
 		{
-			if (hackyContainer != null)
+			if (components != null)
 			{
-				hackyContainer.Dispose();
+				components.Dispose();
 			}
 		}
 		base.Dispose( disposing );
@@ -138,7 +138,7 @@ public class Tooltip : OverlayForm
 	/// </summary>
 	private void InitializeComponent()
 	{
-		this.hackyContainer = new System.ComponentModel.Container();
+		this.components = new System.ComponentModel.Container();
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 	}
 	#endregion
