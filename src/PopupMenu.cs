@@ -13,7 +13,7 @@ public class PopupMenu : OverlayForm
 	// should show corresponding hints?
 	private bool showHints = true ;
 	// stripe the window background
-	private bool horizontalToVertical ;
+	private bool stripedBackground ;
 	
 	private int itemHeight = 0 ;
 	private float fontSize = 12 ;
@@ -25,10 +25,10 @@ public class PopupMenu : OverlayForm
 	private int highlighted = -1 ;
 	
 	// These will be set by SetPageInfo
-	private int bCurITBPMF = 0 ;
-	private int itemCount=0 ;
+	private int currentPage = 0 ;
+	private int pageCount=0 ;
 
-	private int selectionThreshold = 10 ;
+	private int visibleCount = 10 ;
 
 	private Color windowBorderColor ;
 	private Color windowBgColor ;
@@ -92,10 +92,10 @@ public class PopupMenu : OverlayForm
 	{
 		if( this.InvokeRequired ){ this.Invoke( new RefreshDelegate( ShowOverlay ) );  return; } 
 		
-		InputBridge myU= InputBridge.Instance ;
-		if( myU != null ){
-			if( myU.hasLoaderConfigKey(StringDecoder.Decode("ᒱᓒᓐᓑᓕᓒᓐᓑᓝᒬᓘᓕᓘᓛ") ) ){
-				string selkeyColorValue = myU.stringValueForLoaderConfigKey(StringDecoder.Decode("ᒱᓒᓐᓑᓕᓒᓐᓑᓝᒬᓘᓕᓘᓛ"));
+		InputBridge bridge = InputBridge.Instance ;
+		if( bridge != null ){
+			if( bridge.hasLoaderConfigKey(StringDecoder.Decode("ᒱᓒᓐᓑᓕᓒᓐᓑᓝᒬᓘᓕᓘᓛ") ) ){
+				string selkeyColorValue = bridge.stringValueForLoaderConfigKey(StringDecoder.Decode("ᒱᓒᓐᓑᓕᓒᓐᓑᓝᒬᓘᓕᓘᓛ"));
 				if( selkeyColorValue.Equals(StringDecoder.Decode("ᒰᓛᓎᓎᓗ"))){
 					candidateBgColor = Color.Green;
 					candidateBgGradientColor = Color.DarkGreen;
@@ -120,8 +120,8 @@ public class PopupMenu : OverlayForm
 				}
  			}
  			
- 			if( myU.hasLoaderConfigKey(StringDecoder.Decode("ᒫᓊᓌᓔᓐᓛᓘᓞᓗᓍᒬᓘᓕᓘᓛ") ) ){
- 				string value = myU.stringValueForLoaderConfigKey( StringDecoder.Decode("ᒫᓊᓌᓔᓐᓛᓘᓞᓗᓍᒬᓘᓕᓘᓛ") ) ;
+ 			if( bridge.hasLoaderConfigKey(StringDecoder.Decode("ᒫᓊᓌᓔᓐᓛᓘᓞᓗᓍᒬᓘᓕᓘᓛ") ) ){
+ 				string value = bridge.stringValueForLoaderConfigKey( StringDecoder.Decode("ᒫᓊᓌᓔᓐᓛᓘᓞᓗᓍᒬᓘᓕᓘᓛ") ) ;
  				if(value.Equals(StringDecoder.Decode("ᓀᓑᓒᓝᓎ"))){
  					windowBgColor = Color.White;
 					windowGradientColor = Color.LightGray;
@@ -143,8 +143,8 @@ public class PopupMenu : OverlayForm
  				}
  			}
  			
-			if( myU.hasLoaderConfigKey(StringDecoder.Decode("ᒽᓎᓡᓝᒬᓘᓕᓘᓛ") ) ){
-				string value = myU.stringValueForLoaderConfigKey( StringDecoder.Decode("ᒽᓎᓡᓝᒬᓘᓕᓘᓛ") ) ;
+			if( bridge.hasLoaderConfigKey(StringDecoder.Decode("ᒽᓎᓡᓝᒬᓘᓕᓘᓛ") ) ){
+				string value = bridge.stringValueForLoaderConfigKey( StringDecoder.Decode("ᒽᓎᓡᓝᒬᓘᓕᓘᓛ") ) ;
 				if(value.Equals(StringDecoder.Decode("ᒫᓕᓊᓌᓔ"))){
 					candidateTextColor = Color.Black ;
 				}
@@ -157,16 +157,16 @@ public class PopupMenu : OverlayForm
 				}
 			}
 						
-			if( myU.hasLoaderConfigKey(StringDecoder.Decode("ᒫᓊᓌᓔᓐᓛᓘᓞᓗᓍᒹᓊᓝᓝᓎᓛᓗ") ) ){
-				string value = myU.stringValueForLoaderConfigKey( StringDecoder.Decode("ᒫᓊᓌᓔᓐᓛᓘᓞᓗᓍᒹᓊᓝᓝᓎᓛᓗ") ) ;
+			if( bridge.hasLoaderConfigKey(StringDecoder.Decode("ᒫᓊᓌᓔᓐᓛᓘᓞᓗᓍᒹᓊᓝᓝᓎᓛᓗ") ) ){
+				string value = bridge.stringValueForLoaderConfigKey( StringDecoder.Decode("ᒫᓊᓌᓔᓐᓛᓘᓞᓗᓍᒹᓊᓝᓝᓎᓛᓗ") ) ;
 				if( value.Equals(StringDecoder.Decode("ᓝᓛᓞᓎ")) ){
-					horizontalToVertical = true ;
+					stripedBackground = true ;
 				}
 				else {
-					horizontalToVertical = false ;
+					stripedBackground = false ;
 				}
 			} else {
-				horizontalToVertical = false ;
+				stripedBackground = false ;
 			}
 		}	
 		NativeMethods.DetachWindow( this.Handle ) ;
@@ -174,7 +174,7 @@ public class PopupMenu : OverlayForm
 	}
 	
 	public void SetEdgeMargin( long s ){
-		hideyOffset = s ;
+		edgeMargin = s ;
 	}
 
 	public new void MoveTo( int x, int y )
@@ -191,12 +191,12 @@ public class PopupMenu : OverlayForm
 		}
 	}
 	
-	public int CurrentPage { get { return bCurITBPMF ; } set{ bCurITBPMF = value ; } }
-	public int PageCount { get{ return itemCount ; } set{ itemCount = value ; } }
+	public int CurrentPage { get { return currentPage ; } set{ currentPage = value ; } }
+	public int PageCount { get{ return pageCount ; } set{ pageCount = value ; } }
 
 	public void SetPageInfo( int current, int count ){
-		bCurITBPMF = current ;
-		itemCount = count ;
+		currentPage = current ;
+		pageCount = count ;
 	}
 
 	public string Title { get{ return header ; } set{ SetTitle( value ) ; } }
@@ -223,10 +223,10 @@ public class PopupMenu : OverlayForm
 		if( keys.Length == 0 ) keys = new string[]{StringDecoder.Decode("ᒚ"), StringDecoder.Decode("ᒛ"), StringDecoder.Decode("ᒜ"), StringDecoder.Decode("ᒝ"), StringDecoder.Decode("ᒞ"), StringDecoder.Decode("ᒟ"), StringDecoder.Decode("ᒠ"), StringDecoder.Decode("ᒡ"), StringDecoder.Decode("ᒢ") , StringDecoder.Decode("ᒙ") };
 	}
 
-	public int VisibleCount { get { return selectionThreshold ; } set { SetVisibleCount( value ); } }
+	public int VisibleCount { get { return visibleCount ; } set { SetVisibleCount( value ); } }
 	public void SetVisibleCount(int v){
-		selectionThreshold = v ;
-		if( selectionThreshold == 0 ) selectionThreshold = 10 ;
+		visibleCount = v ;
+		if( visibleCount == 0 ) visibleCount = 10 ;
 	}
 	
 	/// <summary>
@@ -248,25 +248,25 @@ public class PopupMenu : OverlayForm
 		}
 	}
 
-	private void gotoPrevPagePls(){
-		InputBridge myU = InputBridge.Instance ;
-		if( myU != null ) myU.gotoPrevPage() ;
+	private void gotoPrevPage(){
+		InputBridge bridge = InputBridge.Instance ;
+		if( bridge != null ) bridge.gotoPrevPage() ;
 	}
 
-	private void gotoNextPagePls(){
-		InputBridge myU = InputBridge.Instance ;
-		if( myU != null ) myU.gotoNextPage() ;
+	private void gotoNextPage(){
+		InputBridge bridge = InputBridge.Instance ;
+		if( bridge != null ) bridge.gotoNextPage() ;
 	}
 
-	private void sendCharPointerPlease( char c ){
-		InputBridge myU = InputBridge.Instance ;
-		if( myU != null ) myU.sendChar( c ) ;
+	private void sendChar( char c ){
+		InputBridge bridge = InputBridge.Instance ;
+		if( bridge != null ) bridge.sendChar( c ) ;
 	}
 
 	private void MouseClicked(object sender, MouseEventArgs e){
 		if( itemHeight <= 0 ) return ;
 		if( !showHints ) return ;
-		int selected = (int) ( (float)( e.Y - 20 ) / (float)itemHeight);
+		int selected = ( e.Y - 20 ) / itemHeight;
 		
 		if( selected > candidates.Length ) return ;
 		if( e.Button.Equals(MouseButtons.Left) ) 
@@ -274,10 +274,10 @@ public class PopupMenu : OverlayForm
 			// mouse left click
 			if( e.Y < 20 ){
 				// click the prev page
-				gotoPrevPagePls () ;
+				gotoPrevPage () ;
 				return ;
 			} else if( selected == this.Items.Length ){
-				gotoNextPagePls () ;
+				gotoNextPage () ;
 				return ;
 			}
 
@@ -287,7 +287,7 @@ public class PopupMenu : OverlayForm
 			
 			if( !string.IsNullOrEmpty( k ) ){
 				char c = k[0] ;
-				sendCharPointerPlease (c) ;
+				sendChar (c) ;
 			}	
 
 		}
@@ -300,7 +300,7 @@ public class PopupMenu : OverlayForm
 	}
 	
 	
-	private float hideyOffset = 50f ;
+	private float edgeMargin = 50f ;
 	private Point basePoint ;	
 	private Size drawSize = new Size(0,0);
 
@@ -317,8 +317,8 @@ public class PopupMenu : OverlayForm
 				if ( width >= windowWidth ) windowWidth = width;
 			}
 			
-			int keyColumn = selectionThreshold + 1 ;
-			int windowHeight = itemHeight * keyColumn + 20 ;
+			int rowCount = visibleCount + 1 ;
+			int windowHeight = itemHeight * rowCount + 20 ;
 			drawSize = new Size( windowWidth, windowHeight ) ;
 		} catch (Exception ){
 			return ;
@@ -334,10 +334,10 @@ public class PopupMenu : OverlayForm
 			else currentScreen = System.Windows.Forms.Screen.FromPoint ( basePoint );
 			
 			Rectangle r = new Rectangle( basePoint, drawSize ) ;
-			if( r.Top < 0 ) r.Y = (int) hideyOffset ;
+			if( r.Top < 0 ) r.Y = (int) edgeMargin ;
 			if( r.Bottom > currentScreen.WorkingArea.Bottom ){
-				r.Y = r.Top - r.Height - (int) hideyOffset - 10 ;
-				if( r.Bottom > currentScreen.WorkingArea.Bottom ) r.Y = currentScreen.WorkingArea.Bottom - r.Height - (int) hideyOffset - 5 ;
+				r.Y = r.Top - r.Height - (int) edgeMargin - 10 ;
+				if( r.Bottom > currentScreen.WorkingArea.Bottom ) r.Y = currentScreen.WorkingArea.Bottom - r.Height - (int) edgeMargin - 5 ;
 			}
 			if( r.Right > currentScreen.WorkingArea.Right ){
 				r.X = currentScreen.WorkingArea.Right - r.Width ;
@@ -373,11 +373,11 @@ public class PopupMenu : OverlayForm
 
 		// ############## DRAW IT ?
 		// Outside Window Background
-		SolidBrush blackBrush = new SolidBrush( windowBgColor ) ;
-		g.FillRectangle(blackBrush, bounds );
-		blackBrush.Dispose();
+		SolidBrush backgroundBrush = new SolidBrush( windowBgColor ) ;
+		g.FillRectangle(backgroundBrush, bounds );
+		backgroundBrush.Dispose();
 			
-		if(horizontalToVertical){
+		if(stripedBackground){
 			HatchBrush hb = new HatchBrush(HatchStyle.NarrowHorizontal , windowGradientColor , windowBgColor) ;
 			g.FillRectangle( hb , bounds ) ;
 			hb.Dispose();
@@ -417,7 +417,7 @@ public class PopupMenu : OverlayForm
 				headeroffset = (int)(  ( ( this.Width ) -  g.MeasureString(header, headerFont ).Width )/2  );
 			}
 			SolidBrush b = new SolidBrush(hintTextColor) ;
-			g.DrawString( header, hintFont , b , ((float)headeroffset) , 6 );
+			g.DrawString( header, hintFont , b , headeroffset , 6 );
 			
 			b.Dispose();
 		}
@@ -467,7 +467,7 @@ public class PopupMenu : OverlayForm
 			indexHighlightHandle.Dispose();
 		}
 
-		string pagenumberString = StringDecoder.Decode("ᒑ") + bCurITBPMF + StringDecoder.Decode("ᒘ") + itemCount + StringDecoder.Decode("ᒒ");
+		string pagenumberString = StringDecoder.Decode("ᒑ") + currentPage + StringDecoder.Decode("ᒘ") + pageCount + StringDecoder.Decode("ᒒ");
 		int pagenumberoffset = (int) ( this.Width - g.MeasureString(pagenumberString, hintFont).Width ) - 5 ;
 		SolidBrush pagenumbercolor = new SolidBrush ( hintTextColor );
 		g.DrawString(
@@ -475,22 +475,22 @@ public class PopupMenu : OverlayForm
 			hintFont,
 			pagenumbercolor,
 			pagenumberoffset,
-			(selectionThreshold) * itemHeight + 20
+			(visibleCount) * itemHeight + 20
 		);
 		pagenumbercolor.Dispose ();
 
-		if( itemCount > 1 && showHints ){
-			SolidBrush prevpagecolor =  new SolidBrush ( hintTextColor ) ;
+		if( pageCount > 1 && showHints ){
+			SolidBrush arrowBrush =  new SolidBrush ( hintTextColor ) ;
 			GraphicsPath prevpage = ArrowPaths.CreateUpTrianglePath(12,6,8);
-			g.FillPath( prevpagecolor , prevpage ) ;
+			g.FillPath( arrowBrush , prevpage ) ;
 			prevpage.Dispose();
 
 			// fill the next page
-			GraphicsPath nextpage = ArrowPaths.CreateDownTrianglePath(12, (selectionThreshold) * itemHeight + 24, 8 ) ;
-			g.FillPath( prevpagecolor, nextpage ) ;
+			GraphicsPath nextpage = ArrowPaths.CreateDownTrianglePath(12, (visibleCount) * itemHeight + 24, 8 ) ;
+			g.FillPath( arrowBrush, nextpage ) ;
 			nextpage.Dispose();
 
-			prevpagecolor.Dispose();
+			arrowBrush.Dispose();
 		}
 		}catch (Exception ) {}
 	

@@ -10,7 +10,7 @@ public class Tooltip : OverlayForm
 	/// Required designer variable.
 	/// </summary>
 	private System.ComponentModel.IContainer components ;
-	private float hideyOffset = 50f ;
+	private float edgeMargin = 50f ;
 
 	public Tooltip()
 	{
@@ -71,7 +71,7 @@ public class Tooltip : OverlayForm
 	}
 
 	public void SetEdgeMargin( long s ){
-		hideyOffset = s ;
+		edgeMargin = s ;
 	}
 	
 	public new void MoveTo( int x, int y )
@@ -97,10 +97,10 @@ public class Tooltip : OverlayForm
 			else currentScreen = System.Windows.Forms.Screen.FromPoint ( basePoint );
 			
 			Rectangle r = new Rectangle( basePoint, desiredSize ) ;
-			if( r.Top < 0 ) r.Y = (int) hideyOffset ;
+			if( r.Top < 0 ) r.Y = (int) edgeMargin ;
 			if( r.Bottom > currentScreen.WorkingArea.Bottom ){
-				r.Y = r.Top - r.Height - (int) hideyOffset - 10 ;
-				if( r.Bottom > currentScreen.WorkingArea.Bottom ) r.Y = currentScreen.WorkingArea.Bottom - r.Height - (int) hideyOffset - 5 ;
+				r.Y = r.Top - r.Height - (int) edgeMargin - 10 ;
+				if( r.Bottom > currentScreen.WorkingArea.Bottom ) r.Y = currentScreen.WorkingArea.Bottom - r.Height - (int) edgeMargin - 5 ;
 			}
 			if( r.Right > currentScreen.WorkingArea.Right ){
 				r.X = currentScreen.WorkingArea.Right - r.Width ;
