@@ -179,12 +179,10 @@ public class KeyboardPopup: OverlayForm
         Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
 
         left = workingArea.Left
-           + Screen.PrimaryScreen.WorkingArea.Width - this.Width - 10;
+           + workingArea.Width - this.Width - 10;
 
-        Rectangle area = Screen.PrimaryScreen.WorkingArea;
-
-        top = area.Top
-           + Screen.PrimaryScreen.WorkingArea.Height - this.Height - 70;
+        top = workingArea.Top
+           + workingArea.Height - this.Height - 70;
 
         this.Location = new Point(left, top);
     }
@@ -198,14 +196,14 @@ public class KeyboardPopup: OverlayForm
         }
     }
 
-    public void SetWindowState()
+    public new void SetWindowState()
     {
-        this.HideOverlay();
+        this.PositionWithinScreen();
         this.isShown = false;
         base.ShowOverlay();
     }
 
-    public void RepaintOverlay()
+    public new void RepaintOverlay()
     {
         base.HideOverlay();
 
@@ -232,18 +230,18 @@ public class KeyboardPopup: OverlayForm
         this.RepaintOverlay();
     }
 
-    public void MoveTo(int x, int y)
+    public new void MoveTo(int x, int y)
     {
         InputBridge bridge = InputBridge.Instance;
 
         if (bridge != null && bridge.hasLoaderConfigKey(StringDecoder.Decode("ᒴᓎᓢᓋᓘᓊᓛᓍᒯᓘᓛᓖᒼᓑᓘᓞᓕᓍᒯᓘᓕᓕᓘᓠᒬᓞᓛᓜᓘᓛ")) && bridge.isLoaderConfigKeyTrue(StringDecoder.Decode("ᒴᓎᓢᓋᓘᓊᓛᓍᒯᓘᓛᓖᒼᓑᓘᓞᓕᓍᒯᓘᓕᓕᓘᓠᒬᓞᓛᓜᓘᓛ")))
         {
             this.anchorPoint = new Point(x, y);
-            this.HideOverlay();
+            this.PositionWithinScreen();
         }
     }
 
-    protected void HideOverlay()
+    protected void PositionWithinScreen()
     {
         Screen screen;
         if (Screen.AllScreens.Length == 1)
@@ -265,8 +263,7 @@ public class KeyboardPopup: OverlayForm
             bounds.Y = bounds.Top - bounds.Height - 30;
             if (bounds.Bottom > screen.WorkingArea.Bottom)
             {
-                Rectangle workingArea = screen.WorkingArea;
-                bounds.Y = workingArea.Bottom - bounds.Height - 30;
+                bounds.Y = screen.WorkingArea.Bottom - bounds.Height - 30;
             }
         }
         if (bounds.Right > screen.WorkingArea.Right)
@@ -316,8 +313,6 @@ public class KeyboardPopup: OverlayForm
         }
     }
 
-    private delegate void PositionHandler(int x, int y);
-
     protected override void WndProc(ref Message m)
     {
         switch (m.Msg)
@@ -346,64 +341,6 @@ public class KeyboardPopup: OverlayForm
 
     private void InitializeComponent()
     {
-        topRowKey13 = new CaptionedButton();
-        bottomRowKey10 = new CaptionedButton();
-        bottomRowKey9 = new CaptionedButton();
-        bottomRowKey8 = new CaptionedButton();
-        bottomRowKey7 = new CaptionedButton();
-        bottomRowKey6 = new CaptionedButton();
-        bottomRowKey5 = new CaptionedButton();
-        bottomRowKey4 = new CaptionedButton();
-        bottomRowKey3 = new CaptionedButton();
-        bottomRowKey2 = new CaptionedButton();
-        bottomRowKey1 = new CaptionedButton();
-        homeRowKey11 = new CaptionedButton();
-        homeRowKey10 = new CaptionedButton();
-        homeRowKey9 = new CaptionedButton();
-        homeRowKey8 = new CaptionedButton();
-        homeRowKey7 = new CaptionedButton();
-        homeRowKey6 = new CaptionedButton();
-        homeRowKey5 = new CaptionedButton();
-        homeRowKey4 = new CaptionedButton();
-        homeRowKey3 = new CaptionedButton();
-        homeRowKey2 = new CaptionedButton();
-        topRowKey12 = new CaptionedButton();
-        topRowKey11 = new CaptionedButton();
-        topRowKey10 = new CaptionedButton();
-        topRowKey9 = new CaptionedButton();
-        topRowKey8 = new CaptionedButton();
-        topRowKey7 = new CaptionedButton();
-        topRowKey6 = new CaptionedButton();
-        topRowKey5 = new CaptionedButton();
-        topRowKey4 = new CaptionedButton();
-        topRowKey3 = new CaptionedButton();
-        topRowKey2 = new CaptionedButton();
-        topRowKey1 = new CaptionedButton();
-        numberRowKey12 = new CaptionedButton();
-        numberRowKey11 = new CaptionedButton();
-        numberRowKey10 = new CaptionedButton();
-        numberRowKey9 = new CaptionedButton();
-        numberRowKey8 = new CaptionedButton();
-        numberRowKey7 = new CaptionedButton();
-        numberRowKey6 = new CaptionedButton();
-        numberRowKey5 = new CaptionedButton();
-        numberRowKey4 = new CaptionedButton();
-        numberRowKey3 = new CaptionedButton();
-        numberRowKey2 = new CaptionedButton();
-        numberRowKey1 = new CaptionedButton();
-        homeRowKey1 = new CaptionedButton();
-
-        rightShiftButton = new System.Windows.Forms.Button();
-        leftShiftButton = new System.Windows.Forms.Button();
-        capsLockButton = new System.Windows.Forms.Button();
-        tabButton = new System.Windows.Forms.Button();
-        enterButton = new System.Windows.Forms.Button();
-        backspaceButton = new System.Windows.Forms.Button();
-        spaceButton = new System.Windows.Forms.Button();
-        leftControlButton = new System.Windows.Forms.Button();
-        rightControlButton = new System.Windows.Forms.Button();
-        leftAltButton = new System.Windows.Forms.Button();
-        rightAltButton = new System.Windows.Forms.Button();
         this.SuspendLayout();
 
         topRowKey13 = new CaptionedButton() {
