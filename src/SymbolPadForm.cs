@@ -6,9 +6,9 @@ using System.Drawing.Drawing2D;
 
 public class SymbolPadForm : OverlayForm
 {
-    private int symbolSelectorHeight = 0;
+    private int padHeight = 0;
 
-    StatusBarHost statusBatController;
+    StatusBarHost statusBarHost;
 
     bool isReloadingSymbols = false;
     System.ComponentModel.IContainer components;
@@ -22,7 +22,7 @@ public class SymbolPadForm : OverlayForm
     {
         CheckForIllegalCrossThreadCalls = false;
         InitializeLayout();
-        this.statusBatController = statusBarForm;
+        this.statusBarHost = statusBarForm;
         this.FormClosing += new FormClosingEventHandler(SymbolPadForm_FormClosing);
         MouseMove += new System.Windows.Forms.MouseEventHandler(this.Form_MouseMove);
         ShowOverlay();
@@ -30,14 +30,14 @@ public class SymbolPadForm : OverlayForm
 
     #region Functions
 
-    public void ShowOverlay()
+    public new void ShowOverlay()
     {
         isReloadingSymbols = true;
         symbolPanel.Controls.Clear();
         symbolSelectorMenu.Items.Clear();
         CreateSymbolPages();
         CreateUserPhrasePages();
-        symbolSelectorHeight = Height;
+        padHeight = Height;
         if (symbolSelectorMenu.Items.Count > 0)
         {
             int symbolPageIndex = GetPageIndex();
@@ -123,12 +123,12 @@ public class SymbolPadForm : OverlayForm
             {
                 // create symbol container
                 string symbolContainerName = StringDecoder.Decode("ᓙᒬᓊᓗᓗᓎᓍᒶᓎᓜᓜᓊᓐᓎᓈ") + symbolCategoryIndex;
-                List<KeyValuePair<string, string>> cannes = bridge.cannedMessagesOfCategory(symbolCategoryIndex);
+                List<KeyValuePair<string, string>> cannedMessages = bridge.cannedMessagesOfCategory(symbolCategoryIndex);
                 bool isLastOne = false;
                 if (symbolCategoryIndex == categories.Count - 1)
                     isLastOne = true;
 
-                CreateUserPhrasePage(symbolContainerName, cannes, isLastOne);
+                CreateUserPhrasePage(symbolContainerName, cannedMessages, isLastOne);
                 // create symbol selector menu item
                 ToolStripMenuItem symbolSelectorMenuItem = new ToolStripMenuItem();
                 symbolSelectorMenuItem.Text = category;
@@ -146,17 +146,17 @@ public class SymbolPadForm : OverlayForm
     {
         base.HideOverlay();
         symbolSelectorMenu.Hide();
-        statusBatController.updateMenuActiveStatus();
+        statusBarHost.updateMenuActiveStatus();
     }
 
     private void CreateSymbolPage(string name, string[] symbols)
     {
         int symbolIndex = 0;
-        double heightMultif = Math.Ceiling((double)symbols.Length / 10);
+        double rowCount = Math.Ceiling((double)symbols.Length / 10);
         Panel symbolContainer = new Panel();
         symbolContainer.Name = name;
         symbolContainer.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Form_MouseMove);
-        symbolContainer.Size = new System.Drawing.Size(250, (int)heightMultif * 25 + 15);
+        symbolContainer.Size = new System.Drawing.Size(250, (int)rowCount * 25 + 15);
         symbolContainer.Location = new Point(0, categoryDropDownButton.Height + 5);
         symbolContainer.Visible = false;
         foreach (string symbol in symbols)
@@ -181,21 +181,21 @@ public class SymbolPadForm : OverlayForm
         symbolPanel.Controls.Add(symbolContainer);
     }
 
-    private void CreateUserPhrasePage(string name, string[] buttons, bool isLastOne)
+    private void CreateUserPhrasePage(string name, string[] messages, bool isLastOne)
     {
-        CannedMessagePanel sc = new CannedMessagePanel();
-        sc.Name = name;
-        sc.LoadMessages(buttons);
-        sc.setIsLastOne(isLastOne);
-        symbolPanel.Controls.Add(sc);
+        CannedMessagePanel panel = new CannedMessagePanel();
+        panel.Name = name;
+        panel.LoadMessages(messages);
+        panel.setIsLastOne(isLastOne);
+        symbolPanel.Controls.Add(panel);
     }
-    private void CreateUserPhrasePage(string name, List<KeyValuePair<string, string>> buttons, bool isLastOne)
+    private void CreateUserPhrasePage(string name, List<KeyValuePair<string, string>> messages, bool isLastOne)
     {
-        CannedMessagePanel sc = new CannedMessagePanel();
-        sc.Name = name;
-        sc.LoadMessages(buttons);
-        sc.setIsLastOne(isLastOne);
-        symbolPanel.Controls.Add(sc);
+        CannedMessagePanel panel = new CannedMessagePanel();
+        panel.Name = name;
+        panel.LoadMessages(messages);
+        panel.setIsLastOne(isLastOne);
+        symbolPanel.Controls.Add(panel);
     }
     private void symbolButton_Click(object sender, EventArgs e)
     {
@@ -210,10 +210,10 @@ public class SymbolPadForm : OverlayForm
 
     private void SymbolSelectorMenu_Click(object sender, System.EventArgs e)
     {
-        // change current containerl
+        // change current container
         ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
-        int currnetSymbolPageHeight = 0;
-        int currnetSymbolPagePaddingTop = 16;
+        int currentSymbolPageHeight = 0;
+        int currentSymbolPagePaddingTop = 16;
         string selectedTag = menuItem.Tag.ToString();
         foreach (ToolStripMenuItem item in symbolSelectorMenu.Items)
         {
@@ -227,13 +227,13 @@ public class SymbolPadForm : OverlayForm
             if (containerControl.Name.Equals(selectedTag))
             {
                 containerControl.Visible = true;
-                currnetSymbolPageHeight = containerControl.Height;
+                currentSymbolPageHeight = containerControl.Height;
             }
         }
         SetPageTag(selectedTag);
-        Top = Top + (symbolSelectorHeight - (currnetSymbolPageHeight + categoryDropDownButton.Height + currnetSymbolPagePaddingTop));
-        Height = currnetSymbolPageHeight + categoryDropDownButton.Height + currnetSymbolPagePaddingTop;
-        symbolSelectorHeight = Height;
+        Top = Top + (padHeight - (currentSymbolPageHeight + categoryDropDownButton.Height + currentSymbolPagePaddingTop));
+        Height = currentSymbolPageHeight + categoryDropDownButton.Height + currentSymbolPagePaddingTop;
+        padHeight = Height;
     }
 
 
