@@ -86,7 +86,7 @@ public class OverlayForm : Form
 		}
 	}
 
-	private bool alreadyPaintedWS;
+	private bool alreadyDetached;
 
 	public void ShowOverlay()
 	{
@@ -102,12 +102,12 @@ public class OverlayForm : Form
 			return;
 		}
 
-		// The native refresh runs once, before the first show, and needs the window handle, which
-		// reading Handle creates.
-		if (!alreadyPaintedWS)
+		// The window is detached from any parent once, before the first show; that needs the
+		// window handle, which reading Handle creates.
+		if (!alreadyDetached)
 		{
 			NativeMethods.DetachWindow(this.Handle);
-			alreadyPaintedWS = true;
+			alreadyDetached = true;
 		}
 
 		this.Visible = true;
