@@ -21,7 +21,7 @@ class NativeMethods
     public static void DetachWindow(IntPtr windowHandle)
     {
         SetParent(windowHandle, IntPtr.Zero);
-        SetWindowPos(windowHandle, (IntPtr)0, 0, 0, 0, 0, (int)(0x0001 | 0x0002 | 0x0010 | 0x0040));
+        SetWindowPos(windowHandle, (IntPtr)0, 0, 0, 0, 0, 0x0001 | 0x0002 | 0x0010 | 0x0040);
     }
 
 

@@ -10,7 +10,7 @@ public class NonActivatingContextMenu : System.Windows.Forms.ContextMenuStrip {
     }
     public NonActivatingContextMenu(System.ComponentModel.IContainer container)
     {
-        container.Add((System.ComponentModel.IComponent)this);
+        container.Add(this);
         this.InitializeComponent();
     }
     protected override System.Windows.Forms.CreateParams CreateParams

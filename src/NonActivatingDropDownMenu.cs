@@ -13,7 +13,7 @@ public class NonActivatingDropDownMenu : System.Windows.Forms.ToolStripDropDownM
     }
     public NonActivatingDropDownMenu(System.ComponentModel.IContainer container)
     {
-        container.Add((System.ComponentModel.IComponent)this);
+        container.Add(this);
         this.InitializeComponent();
         this.ShowCheckMargin = false;
     }
