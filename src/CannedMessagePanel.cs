@@ -19,11 +19,9 @@ public class CannedMessagePanel : System.Windows.Forms.UserControl
         this.lst.Items.Clear();
         // The entries are copied in, so later changes to the source list do not change the panel.
         this.messages.AddRange(source);
-        string item;
         foreach (System.Collections.Generic.KeyValuePair<string, string> entry in this.messages)
         {
-            item = entry.Key;
-            this.lst.Items.Add(item);
+            this.lst.Items.Add(entry.Key);
         }
         // Select the first row so that send works straight after loading. An empty source leaves
         // nothing selected.
@@ -84,8 +82,7 @@ public class CannedMessagePanel : System.Windows.Forms.UserControl
         {
             return;
         }
-        System.Collections.Generic.KeyValuePair<string, string> keyValuePair = this.messages[this.lst.SelectedIndex];
-        string value = keyValuePair.Value;
+        string value = this.messages[this.lst.SelectedIndex].Value;
         // An entry with a null or empty Value sends nothing.
         if (value == null || value.Length == 0)
         {
@@ -127,12 +124,12 @@ public class CannedMessagePanel : System.Windows.Forms.UserControl
         CannedMessageSettings settings = CannedMessageSettings.Instance;
         if (settings != null)
         {
-            string text = settings.userFreeCannedMessagePath();
+            string path = settings.userFreeCannedMessagePath();
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             process.StartInfo.FileName = "notepad2.exe";
             // The path is quoted so that a path containing spaces reaches the editor as one
             // argument.
-            process.StartInfo.Arguments = "\"" + text + "\"";
+            process.StartInfo.Arguments = "\"" + path + "\"";
             try
             {
                 process.Start();
